@@ -76,7 +76,7 @@ namespace ExceptionReporting.SystemInfo
         /// Requires at least one child result, since only ChildResults[0] is read. That child is
         /// filtered in place, and this same instance is returned.
         /// </summary>
-        public SysInfoResult Filter(string[] filterStrings)
+        public SysInfoResult Filter(params string[] filterStrings)
         {
             // Keeps nodes that contain a filter followed by " = ". The match is a substring match,
             // so filter "Version" keeps both "Version = 10.0" and "BuildVersion = 1". A node
