@@ -30,6 +30,10 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
             InitializeComponent();
             _report = report;
 
+            TopMost = report.Config.GUI.TopMost;
+            BackColor = report.Config.GUI.BackgroundColor;
+            tBoxDescription.Font = report.Config.GUI.UserExplanationFont;
+
             debugBox.Text = new SimpleExceptionFormatter().FormatReport(_report).ToString();
 
             CloseDelegate = new GUIDelegate(Close);
@@ -126,7 +130,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
             ReportTab.Text = gui.GetString("ReportTab", culture);
             _sendText = gui.GetString("Send", culture);
             doSend.HeaderText = _sendText;
-            lProcess.Text = gui.GetString("SendingProcess", culture);
+            lProcess.Text = gui.GetString("SendingProgress", culture);
             labelWeb.Text = gui.GetString("WebLabel", culture);
 
             // The error and feedback modes use separate string keys for the title and labels.
