@@ -171,6 +171,8 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
             {
                 row = AttachmentsGV.Rows[AttachmentsGV.Rows.Add()];
             }
+            // The row keeps its attachment, so that a stream is sent as the stream it was given as.
+            row.Tag = f;
             row.Cells["doSend"].Value = true;
             row.Cells["Filename"].Value = f.filename;
             row.Cells["FileDir"].Value = Path.GetDirectoryName(f.path);
@@ -329,7 +331,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
             {
                 if ((bool)r.Cells["doSend"].Value)
                 {
-                    _report.Config.FilesToAttach.Add(new Core.Config.FileAttachment((string)r.Cells["Reason"].Value, Path.Combine((string)r.Cells["FileDir"].Value, (string)r.Cells["Filename"].Value)));
+                    _report.Config.FilesToAttach.Add((Core.Config.FileAttachment)r.Tag);
                     ++files;
                 }
             }

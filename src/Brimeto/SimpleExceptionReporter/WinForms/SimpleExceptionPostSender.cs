@@ -82,6 +82,8 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
                 content.Add(new StringContent(chres), "response");
                 content.Add(new StringContent(String.Format("{2} Report: {0} v{1}", report.Config.AppName, report.Config.AppVersion, report.Config.MainException != null ? "Error" : "Feedback")), "subject");
                 content.Add(new StringContent(reportFormatter.FormatReport(report).ToString()), "message");
+                foreach (var arg in report.Config.SendArgs)
+                    content.Add(new StringContent(arg.Value), arg.Key);
 
                 // Add file attachments
                 bool includesScreenshot = false;
