@@ -239,9 +239,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
                         var ev = args as TSAFileDialogEventArgs;
                         if (dia.Success)
                         {
-                            // OpenOrCreate does not truncate, so a shorter report written over an
-                            // existing file leaves its old tail behind.
-                            using (var s = new StreamWriter(new FileStream(ev.FileName, FileMode.OpenOrCreate, FileAccess.Write)))
+                            using (var s = new StreamWriter(new FileStream(ev.FileName, FileMode.Create, FileAccess.Write)))
                             {
                                 s.Write(new SimpleExceptionFormatter().FormatReport(_report));
                             }
