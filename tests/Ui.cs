@@ -55,7 +55,8 @@ namespace SimpleExceptionReporter.Tests
             var thread = new Thread(() =>
             {
                 var control = new Control();
-                started.SetResult(control.Handle != IntPtr.Zero ? control : null);
+                control.CreateControl();
+                started.SetResult(control);
                 Application.Run();
             });
             thread.IsBackground = true;
