@@ -211,8 +211,6 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
                         gui.GetString($"{prefix}ReportCancelledTitle", _culture),
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                     working = false;
-                    // This runs on a task continuation, so the UI change is marshalled through
-                    // Invoke.
                     Invoke(NotWorkingDelegate);
                 }
                 else
@@ -337,11 +335,12 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
             debugBox.Text = new SimpleExceptionFormatter().FormatReport(_report).ToString();
 
             // A new token source is needed for each send, because one that has been cancelled
-            // stays cancelled.
+            // stays cancelled. The outcome is handled on the UI thread: Mono's WinForms breaks
+            // when message boxes and dialogs run on other threads beside it.
             tokenSource = new CancellationTokenSource();
 
             var t =  new SimpleExceptionPostSender().SendReport(_report, new SimpleExceptionFormatter(), tokenSource.Token)
-                .ContinueWith(task => finished(task, automatic_send));
+                .ContinueWith(task => finished(task, automatic_send), TaskScheduler.FromCurrentSynchronizationContext());
             return t;
         }
 
