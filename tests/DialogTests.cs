@@ -20,7 +20,7 @@ namespace SimpleExceptionReporter.Tests
         [Fact]
         public void ErrorDialogShowsTheExceptionAndItsTexts()
         {
-            using (var gui = Ui.Create(Ui.NewReport()))
+            Ui.WithDialog(Ui.NewReport(), gui =>
             {
                 Assert.Equal("Error report (App)", gui.Text);
                 Assert.Equal($"Error in: 'App' (version: 1.2.3){Environment.NewLine}load failed", Text(gui, "tBoxException"));
@@ -29,19 +29,19 @@ namespace SimpleExceptionReporter.Tests
                 Assert.Equal("Sending...", Text(gui, "lProcess"));
                 Assert.Equal("Send", Text(gui, "sendButton"));
                 Assert.Equal(new[] { "Report", "Attachments", "Contact" }, Tabs(gui));
-            }
+            });
         }
 
         [Fact]
         public void FeedbackDialogHasNoExceptionBoxAndFeedbackTexts()
         {
-            using (var gui = Ui.Create(Ui.NewReport(error: false)))
+            Ui.WithDialog(Ui.NewReport(error: false), gui =>
             {
                 Assert.Empty(gui.Controls.Find("tBoxException", true));
                 Assert.Equal("Feedback (App)", gui.Text);
                 Assert.Equal("Tell us what you think", Text(gui, "lTitle"));
                 Assert.Equal("Your feedback:", Text(gui, "lUserExplanation"));
-            }
+            });
         }
 
         [Fact]
@@ -51,12 +51,12 @@ namespace SimpleExceptionReporter.Tests
             var company = report.Config.Company;
             company.Name = "Initech"; company.ContactEmail = "help@initech.example"; company.WebUrl = "http://initech.example";
             company.Phone = "555 0100"; company.Fax = "555 0101";
-            var font = new Font(FontFamily.GenericMonospace, 14);
+            var font = Ui.OnUiThread(() => new Font(FontFamily.GenericMonospace, 14));
             report.Config.GUI.TopMost = true;
             report.Config.GUI.BackgroundColor = Color.LightBlue;
             report.Config.GUI.UserExplanationFont = font;
 
-            using (var gui = Ui.Create(report))
+            Ui.WithDialog(report, gui =>
             {
                 Assert.Equal(new[] { "Initech", "help@initech.example", "http://initech.example", "555 0100", "555 0101" },
                     new[] { "lCompanyName", "lCompanyEmail", "lCompanyWeb", "tBoxCompanyPhone", "tBoxCompanyFax" }.Select(n => Text(gui, n)));
@@ -65,16 +65,16 @@ namespace SimpleExceptionReporter.Tests
                 Assert.True(gui.TopMost);
                 Assert.Equal(Color.LightBlue, gui.BackColor);
                 Assert.Same(font, Ui.Find<TextBox>(gui, "tBoxDescription").Font);
-            }
+            });
 
             report.Config.GUI.showContactTab = false;
             report.Config.GUI.showAttachmentsTab = false;
             report.Config.GUI.showDebugTab = true;
-            using (var gui = Ui.Create(report))
+            Ui.WithDialog(report, gui =>
             {
                 Assert.Equal(new[] { "Report", "debug" }, Tabs(gui));
                 Assert.Contains("[System Info]", Text(gui, "debugBox"));
-            }
+            });
         }
 
         /// <summary>Answers "key@culture" for every key, or throws for the key "broken".</summary>
@@ -105,7 +105,7 @@ namespace SimpleExceptionReporter.Tests
             report.Config.GUI.CustomResourceManager = new CultureEcho();
             report.Config.Culture = new CultureInfo("de-DE");
 
-            using (var gui = Ui.Create(report))
+            Ui.WithDialog(report, gui =>
             {
                 Assert.Equal("FeedbackTitle@de-DE (App)", gui.Text);
                 Assert.Equal("SendingProgress@de-DE", Text(gui, "lProcess"));
@@ -114,7 +114,7 @@ namespace SimpleExceptionReporter.Tests
                     .Invoke(gui, new object[] { new InputLanguageChangedEventArgs(new CultureInfo("fr-FR"), 0) });
                 Assert.Equal("FeedbackTitle@fr-FR (App)", gui.Text);
                 Assert.Equal("SendingProgress@fr-FR", Text(gui, "lProcess"));
-            }
+            });
         }
 
         [Fact]

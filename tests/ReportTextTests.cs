@@ -91,13 +91,16 @@ namespace SimpleExceptionReporter.Tests
         [Fact]
         public void TakeScreenshotCapturesAllScreensAndDisposeReleasesIt()
         {
-            var config = new Config(Assembly.GetExecutingAssembly());
-            config.TakeScreenshot();
-            var bounds = Screen.AllScreens.Select(s => s.Bounds).Aggregate(Rectangle.Union);
-            Assert.Equal(bounds.Size, config.ScreenshotImage.Size);
+            Ui.OnUiThread(() =>
+            {
+                var config = new Config(Assembly.GetExecutingAssembly());
+                config.TakeScreenshot();
+                var bounds = Screen.AllScreens.Select(s => s.Bounds).Aggregate(Rectangle.Union);
+                Assert.Equal(bounds.Size, config.ScreenshotImage.Size);
 
-            config.Dispose();
-            Assert.Throws<ArgumentException>(() => config.ScreenshotImage.Width);
+                config.Dispose();
+                Assert.Throws<ArgumentException>(() => config.ScreenshotImage.Width);
+            });
         }
 
         private static SysInfoResult Result()

@@ -74,7 +74,7 @@ namespace SimpleExceptionReporter.Tests
                 Ui.Press(gui, "sendButton");
 
                 Assert.Equal("E-mail required: Please enter your e-mail address, so that we can answer your feedback.", Ui.AnswerMessageBox());
-                Assert.Equal("ReportTab", Ui.On(gui, () => tabs.SelectedTab.Name));
+                Assert.True(Ui.Eventually(() => Ui.On(gui, () => tabs.SelectedTab.Name) == "ReportTab"));
                 Assert.Equal("Send", Text(gui, "sendButton"));
                 Assert.Empty(endpoint.Reports);
                 Ui.On(gui, gui.Close);
@@ -95,6 +95,7 @@ namespace SimpleExceptionReporter.Tests
             var shown = Ui.Show(report);
             var gui = Ui.WaitForDialog();
             Ui.Press(gui, "sendButton");
+            Assert.Same(challenge, await Task.WhenAny(challenge, Task.Delay(30000)));
             using (var client = await challenge)
             {
                 var reader = new StreamReader(client.GetStream());
@@ -129,7 +130,7 @@ namespace SimpleExceptionReporter.Tests
             Ui.Press(gui, "sendButton");
             Ui.AnswerFileDialog(null, "Save");
             Assert.Equal("Error report cancelled: The error report was not sent.", Ui.AnswerMessageBox());
-            Assert.Equal("Send", Text(gui, "sendButton"));
+            Assert.True(Ui.Eventually(() => Text(gui, "sendButton") == "Send"));
             Assert.False(shown.IsCompleted);
 
             Ui.Press(gui, "sendButton");

@@ -54,14 +54,24 @@ namespace SimpleExceptionReporter.Tests
             var started = new TaskCompletionSource<Control>();
             var thread = new Thread(() =>
             {
-                var control = new Control();
-                control.CreateControl();
-                started.SetResult(control);
+                try
+                {
+                    var control = new Control();
+                    control.CreateControl();
+                    started.SetResult(control);
+                }
+                catch (Exception ex)
+                {
+                    started.SetException(ex);
+                    return;
+                }
                 Application.Run();
             });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+            if (!started.Task.Wait(30000))
+                throw new TimeoutException("The UI thread did not start");
             return started.Task.Result;
         }
 
@@ -77,7 +87,18 @@ namespace SimpleExceptionReporter.Tests
             return shown.Task;
         }
 
-        public static ExceptionReporterGUI Create(SimpleExceptionReport report) => On(UiThread, () => new ExceptionReporterGUI(report));
+        /// <summary>Runs on the UI thread, since Mono's drawing libraries take one thread at a time.</summary>
+        public static T OnUiThread<T>(Func<T> read) => On(UiThread, read);
+
+        public static void OnUiThread(Action act) => On(UiThread, act);
+
+        /// <summary>Makes the dialog for a report on the UI thread and checks it there, without showing it.</summary>
+        public static void WithDialog(SimpleExceptionReport report, Action<ExceptionReporterGUI> check) =>
+            OnUiThread(() =>
+            {
+                using (var gui = new ExceptionReporterGUI(report))
+                    check(gui);
+            });
 
         /// <summary>Waits up to 30 seconds for the condition and tells whether it came true.</summary>
         public static bool Eventually(Func<bool> condition)
@@ -125,10 +146,15 @@ namespace SimpleExceptionReporter.Tests
             Press(dialog, path == null ? "Cancel" : button);
         }
 
-        /// <summary>Clicks without waiting, since a click may open a modal window.</summary>
+        /// <summary>
+        /// Clicks once the button can take it (a click on a button not yet shown is lost), without
+        /// waiting for the click, since it may open a modal window.
+        /// </summary>
         public static void Press(Control form, string buttonNameOrText)
         {
-            form.BeginInvoke(new Action(() => All<Button>(form).First(b => b.Name == buttonNameOrText || b.Text.Replace("&", "") == buttonNameOrText).PerformClick()));
+            var button = On(form, () => All<Button>(form).First(b => b.Name == buttonNameOrText || b.Text.Replace("&", "") == buttonNameOrText));
+            Assert.True(Eventually(() => On(form, () => button.CanSelect)), buttonNameOrText + " can't be pressed");
+            form.BeginInvoke(new Action(button.PerformClick));
         }
 
         /// <summary>Runs on the control's thread, failing rather than hanging when that thread is stuck.</summary>
