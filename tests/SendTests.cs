@@ -28,9 +28,12 @@ namespace SimpleExceptionReporter.Tests
                 var report = Ui.NewReport();
                 report.Config.POSTAddress = endpoint.Address;
                 report.Config.SendArgs["customer"] = "42";
-                report.Config.FilesToAttach.Add(new FileAttachment("Log", Ui.TempFile("app.log", "from a path")));
+                var log = Ui.TempFile("app.log", "from a path");
+                report.Config.FilesToAttach.Add(new FileAttachment("Log", log));
                 report.Config.FilesToAttach.Add(new FileAttachment("State", "state.txt", new MemoryStream(Encoding.ASCII.GetBytes("from a stream"))));
                 report.Config.FilesToAttach.Add(new FileAttachment("Unwanted", Ui.TempFile("unchecked.log", "not sent")));
+                // The application's logger still holds its log open for writing.
+                var logger = new FileStream(log, FileMode.Append, FileAccess.Write, FileShare.Read);
 
                 var shown = Ui.Show(report);
                 var gui = Ui.WaitForDialog();
@@ -44,6 +47,7 @@ namespace SimpleExceptionReporter.Tests
 
                 Assert.Equal("Error report sent: The error report has been sent. Thank you!", Ui.AnswerMessageBox());
                 Ui.Closed(shown);
+                logger.Dispose();
                 var received = endpoint.Report();
                 Assert.Equal("Error Report: App v1.2.3", received["subject.txt"]);
                 Assert.Contains($"(me@example.com) said{Environment.NewLine}I pressed load", received["message.txt"]);

@@ -52,7 +52,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms.Core.Config
             if (isStream)
                 return _stream;
             else
-                return new System.IO.FileStream(_path, System.IO.FileMode.Open);
+                return new System.IO.FileStream(_path, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
         }
 
     }
