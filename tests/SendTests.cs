@@ -89,7 +89,7 @@ namespace SimpleExceptionReporter.Tests
         [Fact]
         public async Task CancelWhileSendingStopsItAndTheDialogReturnsToIdle()
         {
-            // An endpoint that takes the challenge request and answers only when told.
+            // An endpoint that takes the challenge request and never answers it.
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var challenge = listener.AcceptTcpClientAsync();
@@ -110,9 +110,6 @@ namespace SimpleExceptionReporter.Tests
 
                 Ui.Press(gui, "sendButton");
                 Assert.True(Ui.Eventually(() => Text(gui, "sendButton") == "Send"));
-                var answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 3\r\nConnection: close\r\n\r\na,b");
-                client.GetStream().Write(answer, 0, answer.Length);
-
                 Assert.Equal("Feedback cancelled: Your feedback was not sent.", Ui.AnswerMessageBox());
             }
             listener.Stop();

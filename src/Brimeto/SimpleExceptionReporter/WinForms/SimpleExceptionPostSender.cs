@@ -39,7 +39,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
                     try {
                         // A GET on the same URL returns "id,value". The answer is the lowercase
                         // hex MD5 of the two parts joined as ASCII, always 32 characters.
-                        var response = await client.GetAsync(url);
+                        var response = await client.GetAsync(url, token);
                         response.EnsureSuccessStatusCode();
 
                         var responseString = response.Content.ReadAsStringAsync();
@@ -59,7 +59,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
 
                         chres = sb.ToString().ToLower();
                     }
-                    catch (Exception ex)
+                    catch (Exception ex) when (!token.IsCancellationRequested)
                     {
                         // Challenge failures are stored so the next formatted report shows them at
                         // the top. They end in false instead of an exception.
@@ -106,26 +106,27 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
                 message.Content = content;
 
                 using (HttpClient client = new HttpClient()) {
-                    CancellationTokenSource ctSource = new CancellationTokenSource();
+                    CancellationTokenSource ctSource = CancellationTokenSource.CreateLinkedTokenSource(token);
                     try {
                         var uploadResponse = await client.SendAsync(message, ctSource.Token);
                         return uploadResponse.IsSuccessStatusCode;
-                    } catch {
+                    } catch (Exception ex) when (!token.IsCancellationRequested) {
+                        report.Config.SenderException = ex;
                         return false;
                     }
                     
                 }
             }
-            catch (OperationCanceledException ex)
+            catch (OperationCanceledException)
             {
-                throw ex;
+                throw;
             }
             catch (Exception ex)
             {
                 // Other errors are recorded on the config and rethrown. Cancellation is rethrown
                 // without being recorded.
                 report.Config.SenderException = ex;
-                throw ex;
+                throw;
             }
         }
     }
