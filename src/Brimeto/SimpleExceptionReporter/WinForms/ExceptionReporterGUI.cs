@@ -255,9 +255,8 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
 
             }
 
-            // Any exception while saving counts as handled, so the caller closes the form as if
-            // the save had succeeded.
-            return true;
+            // An exception while saving counts as not saved, so the form stays open with the report.
+            return false;
         }
 
         private void gui_set_working(bool mode)
@@ -295,8 +294,8 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
                 if (String.IsNullOrWhiteSpace(tBoxEmail.Text) && _report.Config.GUI.requireUserEmail)
                 {
                     MessageBox.Show(
-                        _report.Config.GUI.GetString((_report.Config.MainException != null) ? "EmailRequired" : "EmailRequiredFeedback"),
-                        _report.Config.GUI.GetString("EmailRequiredTitle"),
+                        _report.Config.GUI.GetString((_report.Config.MainException != null) ? "EmailRequired" : "EmailRequiredFeedback", _culture),
+                        _report.Config.GUI.GetString("EmailRequiredTitle", _culture),
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                     tabContainer.SelectedTab = ReportTab;
@@ -337,10 +336,11 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
             // A new token source is needed for each send, because one that has been cancelled
             // stays cancelled. The outcome is handled on the UI thread: Mono's WinForms breaks
             // when message boxes and dialogs run on other threads beside it.
-            tokenSource = new CancellationTokenSource();
+            // A send that a newer one has replaced reports nothing.
+            var source = tokenSource = new CancellationTokenSource();
 
-            var t =  new SimpleExceptionPostSender().SendReport(_report, new SimpleExceptionFormatter(), tokenSource.Token)
-                .ContinueWith(task => finished(task, automatic_send), TaskScheduler.FromCurrentSynchronizationContext());
+            var t =  new SimpleExceptionPostSender().SendReport(_report, new SimpleExceptionFormatter(), source.Token)
+                .ContinueWith(task => { if (source == tokenSource) finished(task, automatic_send); }, TaskScheduler.FromCurrentSynchronizationContext());
             return t;
         }
 
@@ -355,7 +355,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
             {
                 foreach (string target in openFileDialog1.FileNames)
                 {
-                    addFileRow(target, _report.Config.GUI.GetString("AddedByUser"));
+                    addFileRow(target, _report.Config.GUI.GetString("AddedByUser", _culture));
                 }
             }
         }
