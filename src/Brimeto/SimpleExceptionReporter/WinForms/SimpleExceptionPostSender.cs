@@ -106,9 +106,8 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
                 message.Content = content;
 
                 using (HttpClient client = new HttpClient()) {
-                    CancellationTokenSource ctSource = CancellationTokenSource.CreateLinkedTokenSource(token);
                     try {
-                        var uploadResponse = await client.SendAsync(message, ctSource.Token);
+                        var uploadResponse = await client.SendAsync(message, token);
                         return uploadResponse.IsSuccessStatusCode;
                     } catch (Exception ex) when (!token.IsCancellationRequested) {
                         report.Config.SenderException = ex;
