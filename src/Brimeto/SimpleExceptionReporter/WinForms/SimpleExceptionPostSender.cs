@@ -21,10 +21,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
         /// </summary>
         public Task<bool> SendReport(SimpleExceptionReport report, IExceptionFormatter reportFormatter)
         {
-            CancellationTokenSource cancellationSource = new CancellationTokenSource();
-            CancellationToken token = cancellationSource.Token;
-
-            return SendReport(report, reportFormatter, token);
+            return SendReport(report, reportFormatter, new CancellationTokenSource().Token);
         }
 
         public async Task<bool> SendReport(SimpleExceptionReport report, IExceptionFormatter reportFormatter, CancellationToken token)
@@ -34,7 +31,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
                 token.ThrowIfCancellationRequested();
 
                 string url = report.Config.POSTAddress;
-                string ch1, chres;
+                string challengeId, challengeResponse;
                 using (HttpClient client = new HttpClient()){
                     try {
                         // A GET on the same URL returns "id,value". The answer is the lowercase
@@ -47,9 +44,9 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
                         // A reply with fewer than two comma-separated parts throws here, which
                         // leads to the catch below.
                         string[] res = responseString.Result.Split(',');
-                        ch1 = res[0]; string ch2 = res[1];
-                        MD5 md5 = System.Security.Cryptography.MD5.Create();
-                        byte[] bs = System.Text.Encoding.ASCII.GetBytes(ch1 + ch2);
+                        challengeId = res[0]; string challengeValue = res[1];
+                        MD5 md5 = MD5.Create();
+                        byte[] bs = Encoding.ASCII.GetBytes(challengeId + challengeValue);
                         byte[] hash = md5.ComputeHash(bs);
                         StringBuilder sb = new StringBuilder();
                         for (int i = 0; i < hash.Length; i++)
@@ -57,7 +54,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
                             sb.Append(hash[i].ToString("X2"));
                         }
 
-                        chres = sb.ToString().ToLower();
+                        challengeResponse = sb.ToString().ToLower();
                     }
                     catch (Exception ex) when (!token.IsCancellationRequested)
                     {
@@ -73,23 +70,21 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
                 token.ThrowIfCancellationRequested();
 
                 var message = new HttpRequestMessage(HttpMethod.Post, url);
-                var values = new List<KeyValuePair<string, string>>();
                 var content = new MultipartFormDataContent();
                 
                 // The endpoint reads these field names: "id", "response", "subject", "message" and
                 // "attachments".
-                content.Add(new StringContent(ch1), "id");
-                content.Add(new StringContent(chres), "response");
+                content.Add(new StringContent(challengeId), "id");
+                content.Add(new StringContent(challengeResponse), "response");
                 content.Add(new StringContent(String.Format("{2} Report: {0} v{1}", report.Config.AppName, report.Config.AppVersion, report.Config.MainException != null ? "Error" : "Feedback")), "subject");
                 content.Add(new StringContent(reportFormatter.FormatReport(report).ToString()), "message");
                 foreach (var arg in report.Config.SendArgs)
                     content.Add(new StringContent(arg.Value), arg.Key);
 
                 // Add file attachments
-                bool includesScreenshot = false;
                 foreach (var file in report.Config.FilesToAttach)
                 {
-                    System.IO.Stream filestream;
+                    Stream filestream;
                     try {
                         // An attachment that cannot be opened, such as a missing file, is skipped
                         // so the report is still sent.
