@@ -321,13 +321,11 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
             // and rows the user added are included.
             _report.Config.FilesToAttach.Clear();
 
-            int files = 0;
             foreach (DataGridViewRow r in AttachmentsGV.Rows)
             {
                 if ((bool)r.Cells["doSend"].Value)
                 {
                     _report.Config.FilesToAttach.Add((Core.Config.FileAttachment)r.Tag);
-                    ++files;
                 }
             }
 
@@ -339,9 +337,8 @@ namespace Brimeto.SimpleExceptionReporter.WinForms
             // A send that a newer one has replaced reports nothing.
             var source = tokenSource = new CancellationTokenSource();
 
-            var t =  new SimpleExceptionPostSender().SendReport(_report, new SimpleExceptionFormatter(), source.Token)
+            return new SimpleExceptionPostSender().SendReport(_report, new SimpleExceptionFormatter(), source.Token)
                 .ContinueWith(task => { if (source == tokenSource) finished(task, automatic_send); }, TaskScheduler.FromCurrentSynchronizationContext());
-            return t;
         }
 
         private void attach_Click(object sender, EventArgs e)
