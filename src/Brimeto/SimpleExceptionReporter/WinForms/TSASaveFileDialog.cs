@@ -29,7 +29,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
             }
         }
 
-        private void GetFile(EventHandler OnComplete, string text, string appname) {
+        private void GetFile(EventHandler onComplete, string text, string appname) {
 
             using (SaveFileDialog saveFileDialog = new SaveFileDialog())
             {
@@ -39,13 +39,13 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
                 saveFileDialog.Filter = "Brimeto Reports (*.cmlreport)|*.cmlreport";
 
                 // With no OnComplete handler, no dialog is shown and Success is left as it was.
-                if (OnComplete != null)
+                if (onComplete != null)
                 {
                     Success = saveFileDialog.ShowDialog() == DialogResult.OK;
 
                     // This also runs when the user cancels, so check Success before using
                     // FileName.
-                    OnComplete(this, new TSAFileDialogEventArgs(saveFileDialog.FileName));
+                    onComplete(this, new TSAFileDialogEventArgs(saveFileDialog.FileName));
                 }
                 Thread.CurrentThread.Abort();
             }
