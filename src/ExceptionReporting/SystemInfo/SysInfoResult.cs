@@ -81,7 +81,7 @@ namespace ExceptionReporting.SystemInfo
             // Keeps nodes that contain a filter followed by " = ". The match is a substring match,
             // so filter "Version" keeps both "Version = 10.0" and "BuildVersion = 1". A node
             // matching two filters is kept twice.
-            var x = ChildResults[0].Nodes
+            var matchingNodes = ChildResults[0].Nodes
                 .SelectMany(node => filterStrings, (node, filter) =>
                     new { node, filter })
                 .Where(e => e.node.Contains(e.filter + " = "))
@@ -89,7 +89,7 @@ namespace ExceptionReporting.SystemInfo
                 .ToList();
             // Clear then AddRange keeps the same list instance that Nodes exposes.
             ChildResults[0].Clear();
-            ChildResults[0].AddRange(x);
+            ChildResults[0].AddRange(matchingNodes);
             return this;
         }
     }
@@ -99,16 +99,16 @@ namespace ExceptionReporting.SystemInfo
         public static void AddTreeViewNode(TreeNode parentNode, SysInfoResult result)
         {
             var node = new TreeNode(result.Name);
-            result.Nodes.ForEach(x =>
+            result.Nodes.ForEach(nodeText =>
             {
-                var x1 = new TreeNode(x);
-                node.Nodes.Add(x1);
+                var treeNode = new TreeNode(nodeText);
+                node.Nodes.Add(treeNode);
                 // Every child's nodes are copied under each node, so with two nodes both show the
                 // same full child list.
-                result.ChildResults.ForEach(y =>
+                result.ChildResults.ForEach(child =>
                 {
-                    y.Nodes.ForEach(z =>
-                        x1.Nodes.Add(new TreeNode(z))
+                    child.Nodes.ForEach(subNode =>
+                        treeNode.Nodes.Add(new TreeNode(subNode))
                     );
                 });
             });
