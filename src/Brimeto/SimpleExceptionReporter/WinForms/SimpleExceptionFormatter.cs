@@ -187,9 +187,8 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
             }
 
             //Remove the trailing new lines
-            string s = sb.ToString();
             // Drops the blank line after the last entry so the caller controls the spacing.
-            return s.TrimEnd();
+            return sb.ToString().TrimEnd();
         }
     }
 }

@@ -69,14 +69,11 @@ namespace Brimeto.SimpleExceptionReporter.WinForms {
         private static IEnumerable<SysInfoResult> CreateSysInfoResults() {
             var infoRetriever = new SysInfoRetriever();
 
-            List<SysInfoResult> list;
-
             // Only the named properties of each query are kept.
-            list = new List<SysInfoResult> {
+            return new List<SysInfoResult> {
                     infoRetriever.Retrieve(SysInfoQueries.OperatingSystem).Filter("CodeSet", "CurrentTimeZone", "FreePhysicalMemory", "OSArchitecture", "OSLanguage", "Version"),
                     infoRetriever.Retrieve(SysInfoQueries.Machine).Filter("Machine", "UserName", "TotalPhysicalMemory", "Manufacturer", "Model")
             };
-            return list;
         }
 
         public void Show() {
