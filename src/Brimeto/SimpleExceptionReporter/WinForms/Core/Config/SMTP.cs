@@ -82,7 +82,7 @@ namespace Brimeto.SimpleExceptionReporter.WinForms.Core.Config {
 		public bool requireUserEmail = false;
 
         /// <summary>
-        /// Show contract tab on window
+        /// Show contact tab on window
         /// </summary>
         public bool showContactTab = true;
         /// <summary>
